@@ -169,18 +169,24 @@ public static class Program
         return ai;
     }
 
-    // Runs frames for the given seconds and prints each change of the AI's state or target.
+    // Runs frames for the given seconds and prints each change of the AI's state or target, and
+    // the time before each shot that Shooting logs.
     public static void RunBattle(AIHandler ai, float seconds)
     {
         int frames = (int)Math.Round(seconds / FrameLength);
         for (int frame = 0; frame < frames; frame++)
         {
+            string time = (frame * FrameLength).ToString("0.0") + " s: ";
             AIHandler.AIState state = ai.currentState;
             GameObject target = ai.targetTank;
+            if (ai.GetComponent<Shooting>().fireNow)
+            {
+                Console.Write(time);
+            }
             Frames.Run(FrameLength);
             if (ai.currentState != state || ai.targetTank != target)
             {
-                Console.WriteLine((frame * FrameLength).ToString("0.0") + " s: " + ai.currentState + ", target " + (ai.targetTank == null ? "none" : ai.targetTank.name));
+                Console.WriteLine(time + ai.currentState + ", target " + (ai.targetTank == null ? "none" : ai.targetTank.name));
             }
         }
     }

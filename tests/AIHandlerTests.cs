@@ -6,7 +6,7 @@ public class AIHandlerTests
 {
     static int Shots(string output)
     {
-        return output.Split('\n').Count(line => line.StartsWith("AI tank fires a shot"));
+        return output.Split('\n').Count(line => line.Contains("AI tank fires a shot"));
     }
 
     [Fact]
