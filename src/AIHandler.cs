@@ -75,19 +75,19 @@ public class AIHandler : MonoBehaviour
         if (!tank.isPlayer)
         {
             GetComponent<Shooting>().power = power;
-            // Each tank overwrites the target, so only the last tank in the list decides the
-            // result. An earlier enemy in range is cleared if a later tank is not a valid target.
             foreach (Initialization t in GameControl.tankList)
             {
                 if (tank.isFriendly == true && t.isFriendly == false && Vector3.Distance(transform.position, t.transform.position) <= range)
                 {
                     targetTank = t.gameObject;
                     currentState = AIState.Attacking;
+                    break;
                 }
                 else if (tank.isFriendly == false && t.isFriendly == true && Vector3.Distance(transform.position, t.transform.position) <= range)
                 {
                     targetTank = t.gameObject;
                     currentState = AIState.Attacking;
+                    break;
                 }
                 else
                 {
@@ -101,9 +101,8 @@ public class AIHandler : MonoBehaviour
                 targetRotation.transform.LookAt(targetTank.transform);
                 tank.barrelObject.transform.rotation = Quaternion.RotateTowards(tank.barrelObject.transform.rotation, Quaternion.Euler(targetRotation.transform.eulerAngles.x, targetRotation.transform.eulerAngles.y, 0f), 15f * Time.deltaTime);
                 
-                // The angle is taken between Euler-angle vectors, not directions, so wraparound
-                // such as 359 against 1 degree can block firing.
-                if (canShoot && Vector3.Angle(tank.barrelObject.transform.eulerAngles, targetRotation.transform.eulerAngles) <= 0.5f)
+                // The angle is taken between the barrel's and the aim's forward directions.
+                if (canShoot && Vector3.Angle(tank.barrelObject.transform.forward, targetRotation.transform.forward) <= 0.5f)
                 {
                     GetComponent<Shooting>().fireNow = true;
                     canShoot = false;

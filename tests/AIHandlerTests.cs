@@ -46,6 +46,26 @@ public class AIHandlerTests
     }
 
     [Fact]
+    public void AttacksThePlayerInRangeListedBeforeOneOutOfRange()
+    {
+        AIHandler ai = Program.BuildBattle(2, new Vector3(20f, 0f, 0f), new Vector3(200f, 0f, 0f));
+        Output.Capture(() => Program.RunBattle(ai, 1f));
+        Assert.Equal(AIHandler.AIState.Attacking, ai.currentState);
+        Assert.Equal("player tank 1", ai.targetTank.name);
+    }
+
+    [Fact]
+    public void FiresOnlyOnceTheBarrelIsAimed()
+    {
+        // The player is 90 degrees to the side: the barrel turns at 15 degrees a second, so it is
+        // aimed after 6 s, a second after the 5 s reload.
+        AIHandler ai = Program.BuildBattle(2, new Vector3(20f, 0f, 0f));
+        Assert.Equal(0, Shots(Output.Capture(() => Program.RunBattle(ai, 5.5f))));
+        Assert.Equal(82.5f, ai.GetComponent<Initialization>().barrelObject.transform.eulerAngles.y, 2f);
+        Assert.Equal(1, Shots(Output.Capture(() => Program.RunBattle(ai, 1.5f))));
+    }
+
+    [Fact]
     public void StaysIdleWithNoPlayerInRange()
     {
         AIHandler ai = Program.BuildBattle(2, new Vector3(0f, 0f, 60f));
