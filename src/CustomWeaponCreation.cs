@@ -476,9 +476,7 @@ public class CustomWeaponCreation : MonoBehaviour
 
     public void NextPage()
     {
-        // The guard lets page reach 4, and CheckButtons has no branch for 4, so the shown page
-        // stays unchanged. This only happens if the disabled next button is bypassed.
-        if (page <= 3)
+        if (page < 3)
         {
             page += 1;
             pageNumberObject.text = page + " / 3";
@@ -488,8 +486,7 @@ public class CustomWeaponCreation : MonoBehaviour
 
     public void PreviousPage()
     {
-        // Likewise, page can drop to 0, which also matches no page branch.
-        if (page >= 1)
+        if (page > 1)
         {
             page -= 1;
             pageNumberObject.text = page + " / 3";
