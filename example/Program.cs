@@ -186,7 +186,7 @@ public static class Program
             Frames.Run(FrameLength);
             if (ai.currentState != state || ai.targetTank != target)
             {
-                Console.WriteLine(time + ai.currentState + ", target " + (ai.targetTank == null ? "none" : ai.targetTank.name));
+                Console.WriteLine(time + State(ai));
             }
         }
     }
@@ -210,11 +210,16 @@ public static class Program
         RunBattle(ai, seconds);
 
         Initialization tank = ai.GetComponent<Initialization>();
-        Console.WriteLine("state " + ai.currentState + ", target " + (ai.targetTank == null ? "none" : ai.targetTank.name));
+        Console.WriteLine("state " + State(ai));
         Console.WriteLine("range " + ai.range + ", reloadSpeed " + ai.reloadSpeed + ", power " + ai.power + ", damageMod " + ai.damageMod);
         Console.WriteLine("health " + tank.healthCurrent + " / " + tank.healthMax + ", armor " + tank.armor + ", armorBlock " + tank.armorBlock);
         Console.WriteLine("barrel " + Format(tank.barrelObject.transform.eulerAngles) + ", targetRotation " + Format(ai.targetRotation.transform.eulerAngles));
         return 0;
+    }
+
+    static string State(AIHandler ai)
+    {
+        return ai.currentState + ", target " + (ai.targetTank == null ? "none" : ai.targetTank.name);
     }
 
     static Vector3 ParseVector(string text)
