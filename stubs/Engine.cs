@@ -102,8 +102,6 @@ namespace UnityEngine
 
     public class Transform : Component
     {
-        const float degreesPerRadian = 180f / MathF.PI;
-
         public Vector3 position;
         public Quaternion rotation = Quaternion.identity;
         public Vector3 eulerAngles => rotation.eulerAngles;
@@ -115,7 +113,7 @@ namespace UnityEngine
             Vector3 direction = target.position - position;
             float yaw = MathF.Atan2(direction.x, direction.z);
             float pitch = -MathF.Atan2(direction.y, MathF.Sqrt(direction.x * direction.x + direction.z * direction.z));
-            rotation = Quaternion.Euler(pitch * degreesPerRadian, yaw * degreesPerRadian, 0f);
+            rotation = Quaternion.Euler(pitch / Quaternion.radiansPerDegree, yaw / Quaternion.radiansPerDegree, 0f);
         }
     }
 }

@@ -41,13 +41,13 @@ namespace UnityEngine
                 return 0f;
             }
             double cosine = Math.Clamp(System.Numerics.Vector3.Dot(from.numerics, to.numerics) / lengths, -1, 1);
-            return (float)(Math.Acos(cosine) * 180 / Math.PI);
+            return (float)(Math.Acos(cosine) / Quaternion.radiansPerDegree);
         }
     }
 
     public struct Quaternion
     {
-        const float radiansPerDegree = MathF.PI / 180f;
+        internal const float radiansPerDegree = MathF.PI / 180f;
         readonly System.Numerics.Quaternion value;
 
         Quaternion(System.Numerics.Quaternion value)
@@ -85,7 +85,7 @@ namespace UnityEngine
         public static Quaternion RotateTowards(Quaternion from, Quaternion to, float maxDegreesDelta)
         {
             double dot = Math.Min(1, Math.Abs((double)System.Numerics.Quaternion.Dot(from.value, to.value)));
-            float angle = (float)(2 * Math.Acos(dot) * 180 / Math.PI);
+            float angle = (float)(2 * Math.Acos(dot) / radiansPerDegree);
             if (angle == 0f)
             {
                 return to;
