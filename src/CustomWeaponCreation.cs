@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -240,7 +241,7 @@ public class CustomWeaponCreation : MonoBehaviour
         // by ImportWeapon, so adding, removing or reordering a field shifts every later part. The
         // trailing "|" is required because the importer only applies a value when it reaches a
         // separator.
-        string weaponCode = damage + "|" + damageRange + "|" + speed + "|" + explosionSize + "|" + explosionSizeVariance + "|" + explosionPower + "|" + recoil + "|" + volleys + "|" + volleyDelay + "|" + projectiles + "|" + spread + "|" + onHitInstantiate + "|" + onExplodeInstantiate + "|" + instantiateObject + "|" + onHitSplit + "|" + onExplodeSplit + "|" + onHitBounce + "|" + explodeOnBounce + "|" + bounceNumber + "|" + bounceDamageBoost + "|" + onApex + "|" + onApexStop + "|" + onApexExplode + "|" + onApexShoot + "|" + onApexSplit + "|" + guided + "|" + tracking + "|" + trackingRange + "|" + gravityMod + "|" + acceleration + "|" + ignoresGround + "|" + ignoresArmor + "|" + proximityExplode + "|" + teleportDistance + "|" + teleportMin + "|" + teleportMax + "|" + nearbyDistance + "|" + nearbyLimit + "|" + debuff + "|" + debuffStrength + "|" + debuffDuration + "|" + DOTHits + "|" + DOTDamage + "|" + DOTDelay + "|" + teleportSelfToHit + "|" + hitWithoutY + "|" + hitWithoutYSpeed + "|" + hitStick + "|" + hitStickTonk + "|" + lifeTime + "|" + startLifeTimeOnHit + "|" + startLifeTimeOnStick + "|" + explodeOnExpire + "|";
+        string weaponCode = System.FormattableString.Invariant($"{damage}|{damageRange}|{speed}|{explosionSize}|{explosionSizeVariance}|{explosionPower}|{recoil}|{volleys}|{volleyDelay}|{projectiles}|{spread}|{onHitInstantiate}|{onExplodeInstantiate}|{instantiateObject}|{onHitSplit}|{onExplodeSplit}|{onHitBounce}|{explodeOnBounce}|{bounceNumber}|{bounceDamageBoost}|{onApex}|{onApexStop}|{onApexExplode}|{onApexShoot}|{onApexSplit}|{guided}|{tracking}|{trackingRange}|{gravityMod}|{acceleration}|{ignoresGround}|{ignoresArmor}|{proximityExplode}|{teleportDistance}|{teleportMin}|{teleportMax}|{nearbyDistance}|{nearbyLimit}|{debuff}|{debuffStrength}|{debuffDuration}|{DOTHits}|{DOTDamage}|{DOTDelay}|{teleportSelfToHit}|{hitWithoutY}|{hitWithoutYSpeed}|{hitStick}|{hitStickTonk}|{lifeTime}|{startLifeTimeOnHit}|{startLifeTimeOnStick}|{explodeOnExpire}|");
         Debug.Log("Weapon Code: " + weaponCode);
         weaponCodeBox.GetComponent<TMP_InputField>().text = weaponCode;
     }
@@ -274,9 +275,9 @@ public class CustomWeaponCreation : MonoBehaviour
                 try
                 {
                     // Parsing a bool such as "True" throws, so every toggle value reaches the
-                    // catch block by exception. float.Parse uses the current culture, so a code
-                    // exported with comma decimals only reads back under the same culture.
-                    convertedVar = float.Parse(currentVar);
+                    // catch block by exception. Codes are written and read in the invariant
+                    // culture, so a code reads back the same on any machine.
+                    convertedVar = float.Parse(currentVar, CultureInfo.InvariantCulture);
                     if (part == 1)
                     {
                         damageInput.GetComponent<Slider>().value = convertedVar;
